@@ -32,7 +32,7 @@ public class HenSpa : MonoBehaviour
 		}
 		FindAllGameObjectsOfsoapBubbles ();
 		GameManager.Instance.henspacount = 0;
-		TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.CENTER_BOTTOM);
+		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.CENTER_BOTTOM);
 
 	}
 

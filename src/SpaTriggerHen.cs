@@ -21,7 +21,7 @@ public class SpaTriggerHen : MonoBehaviour
         {
             FindObjectOfType<HenSpa>().StopLine();
             // Turning both colliders off makes the hen fire this stage only once; henspacount also
-            // counts the bath.
+            // counts the bath and func picks that hen's water drops.
             this.gameObject.GetComponent<BoxCollider>().enabled = false;
             col.gameObject.GetComponent<BoxCollider>().enabled = false;
             GameObject.Find("shampoocollider").GetComponent<BoxCollider>().enabled = true;
@@ -29,6 +29,7 @@ public class SpaTriggerHen : MonoBehaviour
             GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = true;
             col.gameObject.GetComponent<BoxCollider>().enabled = false;
             GameManager.Instance.henspacount++;
+            func(GameManager.Instance.henspacount);
         }
 
         if ((this.gameObject.name == "shampoocollider") && (col.gameObject.transform.tag == "shampoo"))
@@ -70,11 +71,12 @@ public class SpaTriggerHen : MonoBehaviour
 
     /// <summary>
     /// After three seconds this ends soaping: it sets GameManager full, swaps the soap collider for
-    /// the brush and stops the rubbing sound.
+    /// the brush, stops the rubbing sound and starts the count again for the next hen.
     /// </summary>
     IEnumerator ShowHand()
     {
         yield return new WaitForSeconds(3f);
+        counter = 0;
         GameObject.Find("showerButton").GetComponent<Button>().enabled = true;
         GameManager.Instance.full = true;
         GameObject.Find("soap").GetComponent<BoxCollider>().enabled = false;
