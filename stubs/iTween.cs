@@ -2,7 +2,8 @@
  * A small working replacement for iTween, the tween plug-in (not the plug-in itself), written from
  * the game's calls. Each tween is a component on the object it changes and moves it frame by frame,
  * by time or by speed, with its ease, its loop and its oncomplete message. Keys and string values
- * are read in any case.
+ * are read in any case. A new tween replaces the one of its kind running on the object; the same
+ * tween issued again while it runs leaves it running.
  */
 using System;
 using System.Collections;
@@ -20,6 +21,7 @@ public class iTween : MonoBehaviour
 	bool local;
 	float duration, elapsed;
 	float[] from, to;
+	Hashtable args;
 	SpriteRenderer[] renderers;
 
 	public static Hashtable Hash(params object[] args)
@@ -34,7 +36,7 @@ public class iTween : MonoBehaviour
 	{
 		bool local = args["islocal"] is bool b && b;
 		Vector3 now = local ? target.transform.localPosition : target.transform.position;
-		Launch(target, args, "move", now, Axes(args, args["position"] is Vector3 p ? p : now)).local = local;
+		Launch(target, args, "move", now, Axes(args, args["position"] is Vector3 p ? p : now), local);
 	}
 
 	public static void RotateTo(GameObject target, Hashtable args)
@@ -58,8 +60,7 @@ public class iTween : MonoBehaviour
 	public static void FadeTo(GameObject target, Hashtable args)
 	{
 		SpriteRenderer[] renderers = Renderers(target.transform).ToArray();
-		iTween tween = Launch(target, args, "fade", renderers.Select(r => r.color.a).ToArray(), renderers.Select(r => Number(args["a"])).ToArray());
-		tween.renderers = renderers;
+		Launch(target, args, "fade", renderers.Select(r => r.color.a).ToArray(), renderers.Select(r => Number(args["a"])).ToArray(), renderers);
 	}
 
 	public static void Stop(GameObject target)
@@ -68,17 +69,22 @@ public class iTween : MonoBehaviour
 			Destroy(tween);
 	}
 
-	static iTween Launch(GameObject target, Hashtable args, string kind, Vector3 from, Vector3 to) =>
-		Launch(target, args, kind, new[] { from.x, from.y, from.z }, new[] { to.x, to.y, to.z });
+	static void Launch(GameObject target, Hashtable args, string kind, Vector3 from, Vector3 to, bool local = false) =>
+		Launch(target, args, kind, new[] { from.x, from.y, from.z }, new[] { to.x, to.y, to.z }, null, local);
 
-	static iTween Launch(GameObject target, Hashtable args, string kind, float[] from, float[] to)
+	static void Launch(GameObject target, Hashtable args, string kind, float[] from, float[] to, SpriteRenderer[] renderers, bool local = false)
 	{
-		foreach (iTween old in target.components.OfType<iTween>().Where(t => t.kind == kind).ToArray())
-			Destroy(old);
+		iTween running = target.components.OfType<iTween>().FirstOrDefault(t => t.kind == kind);
+		if (running != null && running.args.Count == args.Count && args.Keys.Cast<object>().All(k => Equals(args[k], running.args[k])))
+			return;
+		Destroy(running);
 		iTween tween = target.AddComponent<iTween>();
+		tween.args = args;
 		tween.kind = kind;
 		tween.from = from;
 		tween.to = to;
+		tween.renderers = renderers;
+		tween.local = local;
 		float distance = kind == "fade"
 			? (to.Length == 0 ? 0f : Math.Abs(to[0] - from[0]))
 			: (float)Math.Sqrt(from.Zip(to, (a, b) => (b - a) * (b - a)).Sum());
@@ -88,7 +94,6 @@ public class iTween : MonoBehaviour
 		tween.loop = args["looptype"]?.ToString().ToLowerInvariant();
 		tween.oncomplete = args["oncomplete"] as string;
 		tween.oncompletetarget = args["oncompletetarget"] as GameObject ?? target;
-		return tween;
 	}
 
 	static Vector3 Axes(Hashtable args, Vector3 v) => new Vector3(

@@ -60,7 +60,7 @@ namespace UnityEngine
 
 		static bool Live(GameObject g) => g && g.activeInHierarchy && objects.Contains(g);
 
-		static bool Touchable(GameObject g) => Live(g) && g.GetComponent<Collider>() is Collider c && c.enabled;
+		static Collider Touchable(GameObject g) => Live(g) ? g.components.OfType<Collider>().FirstOrDefault(c => c.enabled) : null;
 
 		public static GameObject Prefab(GameObject gameObject)
 		{
@@ -100,9 +100,9 @@ namespace UnityEngine
 
 		public static void Touch(GameObject a, GameObject b)
 		{
-			if (!Touchable(a) || !Touchable(b))
+			Collider ca = Touchable(a), cb = Touchable(b);
+			if (!ca || !cb)
 				return;
-			Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
 			a.SendMessage("OnTriggerEnter", cb);
 			b.SendMessage("OnTriggerEnter", ca);
 		}
