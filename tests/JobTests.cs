@@ -202,6 +202,7 @@ public class JobTests : SceneTest
 		}
 		Engine.Step(1f);
 		Assert.True(Pos("line").x > stopped);
+		Assert.Contains(spa == typeof(eggspa) ? "ShowAddBanner BannerTop" : "ShowAddBanner Bottom", Log);
 	}
 
 	[Fact]
@@ -297,14 +298,19 @@ public class JobTests : SceneTest
 		Engine.Step(0.1f);
 		for (int egg = 1; egg <= 10; egg++) {
 			Engine.Touch(Find("eggCollider"), Find("egg " + egg));
+			float stopped = Pos("line").x;
 			Assert.True(On<BoxCollider>("3"));
 			Get<textrueMouseDown>("3").ONClickTextureButtons(3);
 			Assert.Same(Get<SpriteRenderer>("texture (3)").sprite, Get<SpriteRenderer>("egg" + egg + "Texture").sprite);
 			Assert.Equal("3", GameManager.Instance.textureName[egg]);
+			Engine.Step(0.5f);
+			Assert.Equal(stopped, Pos("line").x);
 			Engine.Click(Find("ok"));
 			Assert.False(On<BoxCollider>("3"));
 			Engine.Step(0.5f);
+			Assert.True(Pos("line").x > stopped);
 		}
+		Assert.Contains("ShowAddBanner BannerTop", Log);
 		Engine.Step(2f);
 		Assert.Equal(-1f, Pos("nextButton").y, 2);
 	}
@@ -331,6 +337,7 @@ public class JobTests : SceneTest
 		spray.spray = MakeAll("spray particle {0}", 0, 5, typeof(ParticleSystem)).Select(p => p.GetComponent<ParticleSystem>()).ToArray();
 		Engine.Step(0.1f);
 		Engine.Touch(Find("eggCollider"), Find("egg 1"));
+		float stopped = Pos("line").x;
 		Assert.True(On<Button>("color (1)") && On<Button>("color (5)"));
 		spray.OnClickColorButton(2);
 		Assert.Same(Get<SpriteRenderer>("colored_2").sprite, Get<SpriteRenderer>("Colored (1)").sprite);
@@ -343,6 +350,7 @@ public class JobTests : SceneTest
 			Engine.Touch(Find("spray"), dot);
 		Engine.Step(1f);
 		Assert.Equal(-3.8f, Pos("next").y, 2);
+		Assert.Equal(stopped, Pos("line").x);
 		Engine.Touch(Find("spray"), Tagged("mask").Last());
 		Engine.MouseUp();
 		Engine.Step(1f);
@@ -393,6 +401,7 @@ public class JobTests : SceneTest
 		Assert.Equal(3f, body.transform.position.x);
 		Assert.Same(Find("MoveToNextScene").transform, body.transform.parent);
 		Assert.True(Find("wheel").transform.eulerAngles.z < 0f);
+		Assert.Contains("ShowAddBanner Bottom", Log);
 	}
 
 	[Fact]
@@ -437,6 +446,7 @@ public class JobTests : SceneTest
 		Engine.MouseDown(forward);
 		Engine.Step(2f);
 		Assert.Equal(-1f, Pos("nextButton").y, 2);
+		Assert.Contains("ShowAddBanner BOTTOM_CENTER", Log);
 	}
 
 	[Fact]
@@ -461,6 +471,7 @@ public class JobTests : SceneTest
 		Assert.True(train.position.x > 1f);
 		Assert.Same(Find("bgSounds").transform, Find("bgsound").transform.parent);
 		Assert.Equal(-3f, Pos("nextButton").y);
+		Assert.Contains("ShowAddBanner TOP_CENTER", Log);
 		Engine.Step(8f);
 		Assert.Equal(0f, Pos("nextButton").y, 2);
 	}
