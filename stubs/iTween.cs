@@ -7,6 +7,7 @@
  */
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -103,7 +104,7 @@ public class iTween : MonoBehaviour
 
 	static float Number(object value) => Convert.ToSingle(value, CultureInfo.InvariantCulture);
 
-	static System.Collections.Generic.IEnumerable<SpriteRenderer> Renderers(Transform t)
+	static IEnumerable<SpriteRenderer> Renderers(Transform t)
 	{
 		SpriteRenderer own = t.GetComponent<SpriteRenderer>();
 		if (own != null)
