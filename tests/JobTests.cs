@@ -238,6 +238,7 @@ public class JobTests : SceneTest
 			bottle.SetActive(false);
 			bottle.GetComponent<BoxCollider>().enabled = false;
 		}
+		// A second collider on the hen meets henCollider: HenSpa turns the first one off.
 		spa.HensPrefab = Enumerable.Repeat(HenPrefab(typeof(BoxCollider)), 3).ToArray();
 		Engine.Step(0.2f);
 		Assert.Contains("ShowAddBanner CENTER_BOTTOM", Log);
@@ -270,6 +271,7 @@ public class JobTests : SceneTest
 		Assert.Equal(0f, Alpha("waterDrop (1)"), 2);
 		Assert.True(On<BoxCollider>("henCollider") && Pos("line").x > stopped);
 
+		// The next hen's soaping counts its own 25 bubbles, and the third hen gets drops 11 to 15.
 		Get<BoxCollider>("soap").enabled = true;
 		Engine.Touch(Find("soap"), Find("bubbles (1)").transform.GetChild(0).gameObject);
 		Engine.Step(3.1f);
