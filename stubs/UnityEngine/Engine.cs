@@ -134,8 +134,8 @@ namespace UnityEngine
 			GameObject copy = Copy(original, map);
 			copy.transform.localPosition = original.transform.position;
 			copy.name += "(Clone)";
-			foreach (Component c in map.Values.OfType<Component>())
-				for (Type t = c.GetType(); t != typeof(Object) && !(c is Transform); t = t.BaseType)
+			foreach (Component c in map.Values.OfType<Component>().Where(c => !(c is Transform)))
+				for (Type t = c.GetType(); t != typeof(Object); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						f.SetValue(c, Remap(f.GetValue(c), map));
 			foreach (MonoBehaviour b in map.Values.OfType<MonoBehaviour>().ToArray())
