@@ -14,6 +14,9 @@ public class eggCollection : MonoBehaviour {
         Camera.main.aspect = 1.5F;
         iTween.MoveTo(GameObject.Find("Main Camera"), iTween.Hash("x", -5.5, "easetype", "linear", "speed", 2f));
 
+        GameManager.Instance.henFly = 0;
+        GameManager.Instance.Henback = 0;
+
         //instantiate hens here
         hens = new GameObject[5];
         for (int i = 0; i < 5; i++)

@@ -144,6 +144,9 @@ public class JobTests : SceneTest
 	[Fact]
 	public void EggCollectionFliesFiveHensOffThePostAndBack()
 	{
+		// a round already played in this run
+		GameManager.Instance.henFly = 5;
+		GameManager.Instance.Henback = 5;
 		Make("EggDontDestroy");
 		Make("farwardButton");
 		Make("BackwardButton");
