@@ -96,6 +96,8 @@ public class ExitPopUp : MonoBehaviour {
         buttonAudioSource.PlayOneShot(buttonClickSound);
         #if UNITY_ANDROID
                         Application.OpenURL(MoreFun_Android);
+        #elif UNITY_IOS
+           Application.OpenURL(MoreFun_iOS);
         #endif
     }
 

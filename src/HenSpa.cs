@@ -63,9 +63,9 @@ public class HenSpa : MonoBehaviour
 		GameObject.Find ("shampoosound").GetComponent<AudioSource> ().Play ();
 
 		yield return new WaitForSeconds (1f);
-		iTween.ScaleTo (GameObject.Find ("shampooDrop (" + drop + ")"), iTween.Hash ("x", 1, "y", 1, "time", 2.5f, "esetype", "linear"));
-		iTween.ScaleTo (GameObject.Find ("shampooDrop (" + (drop + 1) + ")"), iTween.Hash ("x", 1, "y", 1, "time", 2.5f, "esetype", "linear"));
-		iTween.ScaleTo (GameObject.Find ("shampooDrop (" + (drop + 2) + ")"), iTween.Hash ("x", 1, "y", 1, "time", 2.5f, "esetype", "linear"));
+		iTween.ScaleTo (GameObject.Find ("shampooDrop (" + drop + ")"), iTween.Hash ("x", 1, "y", 1, "time", 2.5f, "easetype", "linear"));
+		iTween.ScaleTo (GameObject.Find ("shampooDrop (" + (drop + 1) + ")"), iTween.Hash ("x", 1, "y", 1, "time", 2.5f, "easetype", "linear"));
+		iTween.ScaleTo (GameObject.Find ("shampooDrop (" + (drop + 2) + ")"), iTween.Hash ("x", 1, "y", 1, "time", 2.5f, "easetype", "linear"));
 		yield return new WaitForSeconds (2.5f);
 		GameObject.Find ("shampooParticle").GetComponent<ParticleSystem> ().Stop ();
 		yield return new WaitForSeconds (1.5f);
@@ -88,17 +88,17 @@ public class HenSpa : MonoBehaviour
 	{
 		yield return new WaitForSeconds (1f);
 
-		iTween.FadeTo (GameObject.Find ("shampooDrop (" + drop + ")"), iTween.Hash ("a", 0.5, "time", 2.5f, "esetype", "linear"));
-		iTween.FadeTo (GameObject.Find ("shampooDrop (" + (drop + 1) + ")"), iTween.Hash ("a", 0.5, "time", 2.5f, "esetype", "linear"));
-		iTween.FadeTo (GameObject.Find ("shampooDrop (" + (drop + 2) + ")"), iTween.Hash ("a", 0.5, "time", 2.5f, "esetype", "linear"));
+		iTween.FadeTo (GameObject.Find ("shampooDrop (" + drop + ")"), iTween.Hash ("a", 0.5, "time", 2.5f, "easetype", "linear"));
+		iTween.FadeTo (GameObject.Find ("shampooDrop (" + (drop + 1) + ")"), iTween.Hash ("a", 0.5, "time", 2.5f, "easetype", "linear"));
+		iTween.FadeTo (GameObject.Find ("shampooDrop (" + (drop + 2) + ")"), iTween.Hash ("a", 0.5, "time", 2.5f, "easetype", "linear"));
 
 		GameObject leg1dirt = hens [counter - 2].transform.GetChild (0).GetChild (0).gameObject;
 		GameObject leg2dirt = hens [counter - 2].transform.GetChild (1).GetChild (0).gameObject;
 		GameObject bodydirt = hens [counter - 2].transform.GetChild (2).gameObject;
 
-		iTween.FadeTo (leg1dirt, iTween.Hash ("a", 0.5, "time", 2.5f, "esetype", "linear"));
-		iTween.FadeTo (leg2dirt, iTween.Hash ("a", 0.5, "time", 2.5f, "esetype", "linear"));
-		iTween.FadeTo (bodydirt, iTween.Hash ("a", 0.5, "time", 2.5f, "esetype", "linear"));
+		iTween.FadeTo (leg1dirt, iTween.Hash ("a", 0.5, "time", 2.5f, "easetype", "linear"));
+		iTween.FadeTo (leg2dirt, iTween.Hash ("a", 0.5, "time", 2.5f, "easetype", "linear"));
+		iTween.FadeTo (bodydirt, iTween.Hash ("a", 0.5, "time", 2.5f, "easetype", "linear"));
 
 		yield return new WaitForSeconds (2.5f);
 		GameObject.Find ("hand (2)").GetComponent<SpriteRenderer> ().enabled = true;
@@ -108,16 +108,16 @@ public class HenSpa : MonoBehaviour
 	IEnumerator RemoveRemainingDirt ()
 	{
 		yield return new WaitForSeconds (1f);
-		iTween.FadeTo (GameObject.Find ("shampooDrop (" + drop + ")"), iTween.Hash ("a", 0f, "time", 2.5f, "esetype", "linear"));
-		iTween.FadeTo (GameObject.Find ("shampooDrop (" + (drop + 1) + ")"), iTween.Hash ("a", 0f, "time", 2.5f, "esetype", "linear"));
-		iTween.FadeTo (GameObject.Find ("shampooDrop (" + (drop + 2) + ")"), iTween.Hash ("a", 0f, "time", 2.5f, "esetype", "linear"));
+		iTween.FadeTo (GameObject.Find ("shampooDrop (" + drop + ")"), iTween.Hash ("a", 0f, "time", 2.5f, "easetype", "linear"));
+		iTween.FadeTo (GameObject.Find ("shampooDrop (" + (drop + 1) + ")"), iTween.Hash ("a", 0f, "time", 2.5f, "easetype", "linear"));
+		iTween.FadeTo (GameObject.Find ("shampooDrop (" + (drop + 2) + ")"), iTween.Hash ("a", 0f, "time", 2.5f, "easetype", "linear"));
 		Debug.Log ("Hen is : " + (counter - 2));
 		GameObject leg1dirt = hens [counter - 2].transform.GetChild (0).GetChild (0).gameObject;
 		GameObject leg2dirt = hens [counter - 2].transform.GetChild (1).GetChild (0).gameObject;
 		GameObject bodydirt = hens [counter - 2].transform.GetChild (2).gameObject;
-		iTween.FadeTo (leg1dirt, iTween.Hash ("a", 0, "time", 2.5f, "esetype", "linear"));
-		iTween.FadeTo (leg2dirt, iTween.Hash ("a", 0, "time", 2.5f, "esetype", "linear"));
-		iTween.FadeTo (bodydirt, iTween.Hash ("a", 0, "time", 2.5f, "esetype", "linear"));
+		iTween.FadeTo (leg1dirt, iTween.Hash ("a", 0, "time", 2.5f, "easetype", "linear"));
+		iTween.FadeTo (leg2dirt, iTween.Hash ("a", 0, "time", 2.5f, "easetype", "linear"));
+		iTween.FadeTo (bodydirt, iTween.Hash ("a", 0, "time", 2.5f, "easetype", "linear"));
 		foreach (Transform childs in GameObject.Find("bubbles ("+(counter-2)+")").transform) {
 			iTween.FadeTo (childs.gameObject, iTween.Hash ("a", 0f, "time", 3f, "easetype", "linear"));
 		}

@@ -25,6 +25,7 @@ public class RewardedButton : MonoBehaviour
 		if(PlayerPrefs.GetInt(gameObject.name) == 1)
 		{
 			myButton.onClick.RemoveListener(ShowAd);
+			enabled = false;
 			Destroy(this);
 			Destroy(videoIcon);
 			myButton.interactable = true;	
@@ -61,6 +62,7 @@ public class RewardedButton : MonoBehaviour
 			Debug.Log ("-----------------------------Video completed - Offer a reward to the player-----------------------");	
 			PlayerPrefs.SetInt(gameObject.name,1);
 			myButton.onClick.RemoveListener(ShowAd);
+			enabled = false;
 			Destroy(this);
 			Destroy(videoIcon);
 			myButton.interactable = true;	

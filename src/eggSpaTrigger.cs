@@ -105,6 +105,7 @@ public class eggSpaTrigger : MonoBehaviour {
 
     IEnumerator ShowSoapParticle(GameObject sp)
     {
+        GameObject.Find("rubbing").GetComponent<AudioSource>().Play();
         if(GameManager.Instance.Soapcount>25)
         {
            FadeOutDrops(GameObject.Find("egg "+GameManager.Instance.EggNumber).transform.GetChild(0).gameObject, 8, 0);
@@ -124,7 +125,6 @@ public class eggSpaTrigger : MonoBehaviour {
 
         yield return new WaitForSeconds(.3f);
         iTween.FadeTo(sp, iTween.Hash("a", 1f, "time", 3f, "easetype", "linear"));
-        GameObject.Find("rubbing").GetComponent<AudioSource>().Play();
     }
 
     private void FadeOutDrops(GameObject drops, int end, float alpha)
@@ -137,6 +137,7 @@ public class eggSpaTrigger : MonoBehaviour {
 
    private IEnumerator ShowShampooParticle(GameObject sh_P)
     {
+        GameObject.Find("shampoosound").GetComponent<AudioSource>().Play();
         if(GameManager.Instance.shampocount>6)
         {
             yield return new WaitForSeconds(3);
@@ -152,7 +153,6 @@ public class eggSpaTrigger : MonoBehaviour {
         }
 
         iTween.FadeTo(sh_P, iTween.Hash("a", 1f, "time", 3f, "easetype", "linear"));
-        GameObject.Find("shampoosound").GetComponent<AudioSource>().Play();
     }
 
     void OnMouseDown()

@@ -6,6 +6,7 @@ using UnityEngine;
 
 public class trollyScript : MonoBehaviour
 {
+    bool nextShown;
 
     // Use this for initialization
     void Start()
@@ -40,10 +41,10 @@ public class trollyScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // This is checked every frame; past 5.2 and short of the target 6, the next button tween
-        // is issued again each frame.
-        if (GameObject.Find("trollyCharacter").transform.position.x > 5.2f)
+        // This is checked every frame; the first frame past 5.2 starts the next button tween, once.
+        if (!nextShown && GameObject.Find("trollyCharacter").transform.position.x > 5.2f)
         {
+            nextShown = true;
             iTween.MoveTo(GameObject.Find("nextButton"), iTween.Hash("y", -1f, "easetype", iTween.EaseType.easeOutBack, "speed", 3f));
         }
     }

@@ -451,6 +451,7 @@ public class JobTests : SceneTest
 		Engine.MouseDown(forward);
 		Engine.Step(2f);
 		Assert.Equal(-1f, Pos("nextButton").y, 2);
+		Assert.Null(Find("nextButton").GetComponent<iTween>());
 		Assert.Contains("ShowAddBanner BOTTOM_CENTER", Log);
 	}
 
