@@ -21,7 +21,7 @@ public class SpaTriggerHen : MonoBehaviour
         {
             FindObjectOfType<HenSpa>().StopLine();
             // Turning both colliders off makes the hen fire this stage only once; henspacount also
-            // counts the bath and func picks that hen's water drops.
+            // counts the bath and SetDropStart picks that hen's water drops.
             this.gameObject.GetComponent<BoxCollider>().enabled = false;
             col.gameObject.GetComponent<BoxCollider>().enabled = false;
             GameObject.Find("shampoocollider").GetComponent<BoxCollider>().enabled = true;
@@ -29,7 +29,7 @@ public class SpaTriggerHen : MonoBehaviour
             GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = true;
             col.gameObject.GetComponent<BoxCollider>().enabled = false;
             GameManager.Instance.henspacount++;
-            func(GameManager.Instance.henspacount);
+            SetDropStart(GameManager.Instance.henspacount);
         }
 
         if ((this.gameObject.name == "shampoocollider") && (col.gameObject.transform.tag == "shampoo"))
@@ -85,12 +85,12 @@ public class SpaTriggerHen : MonoBehaviour
         GameObject.Find("rubbing").GetComponent<AudioSource>().Stop();
     }
     /// <summary>
-    /// Maps stages 1 to 5 onto dropstart 1, 6, 11, 16 and 20; any other value leaves dropstart
+    /// Maps hens 1 to 5 onto dropstart 1, 6, 11, 16 and 20; any other value leaves dropstart
     /// unchanged.
     /// </summary>
-    void func(int cc)
+    void SetDropStart(int henCount)
     {
-        switch (cc)
+        switch (henCount)
         {
             case 1:
                 GameManager.Instance.dropstart = 1;
