@@ -30,7 +30,7 @@ public class MainScene : MonoBehaviour {
     }
     IEnumerator HenGeneration() {
 		randomHen = Random.Range (0,5);
-        hen[counter] = Instantiate(HenPrefab[randomHen]) as GameObject;
+        hen[counter] = Instantiate(HenPrefab[randomHen]);
 		hen [counter].AddComponent<Clouds> ();
         yield return new WaitForSeconds(4.5f);
         counter++;

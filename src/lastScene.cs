@@ -54,7 +54,7 @@ public class lastScene : MonoBehaviour {
 	void InstintiateObjects(){
         for (int i = 0; i < targets.Length; i++)
         {
-            obj = Instantiate(GameObject.Find("body")) as GameObject;
+            obj = Instantiate(GameObject.Find("body"));
             obj.transform.position = targets[i].transform.position;
             obj.transform.localScale = targets[i].transform.localScale;
             obj.GetComponent<SpriteRenderer>().sortingOrder = targets[i].GetComponent<SpriteRenderer>().sortingOrder;
