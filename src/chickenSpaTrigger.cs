@@ -75,7 +75,7 @@ public class chickenSpaTrigger : MonoBehaviour {
 		}
 	}
 
- 	IEnumerator ShowSoapParticle(GameObject sp){
+ 	IEnumerator ShowSoapParticle(GameObject soapBubble){
 		GameObject.Find ("rubbing").GetComponent<AudioSource>().Play ();
 		if (GameManager.Instance.Soapcount>25) {
 
@@ -90,7 +90,7 @@ public class chickenSpaTrigger : MonoBehaviour {
 			GameManager.Instance.Soapcount=0;
 		}
 		yield return new WaitForSeconds (0.3f);
-		iTween.FadeTo (sp,iTween.Hash("a",1f,"time",3f,"easetype","linear"));
+		iTween.FadeTo (soapBubble,iTween.Hash("a",1f,"time",3f,"easetype","linear"));
 
 	}
 	void FadeOutDrops(GameObject drops,int end,float alpha){
@@ -99,7 +99,7 @@ public class chickenSpaTrigger : MonoBehaviour {
 
 		}
 	}
-	IEnumerator ShowShampooParticle(GameObject sh_P){
+	IEnumerator ShowShampooParticle(GameObject shampooDrop){
 		GameObject.Find ("shampoosound").GetComponent<AudioSource>().Play ();
 		if (GameManager.Instance.shampocount>6) {
 			yield return new WaitForSeconds (3f);
@@ -112,7 +112,7 @@ public class chickenSpaTrigger : MonoBehaviour {
 			GameObject.Find ("dusterButton").GetComponent<BoxCollider> ().enabled=true;
 			GameManager.Instance.shampocount=0;
 		}
-		iTween.FadeTo (sh_P,iTween.Hash("a",1f,"time",3f,"easetype","linear"));
+		iTween.FadeTo (shampooDrop,iTween.Hash("a",1f,"time",3f,"easetype","linear"));
 
 
 	}

@@ -103,7 +103,7 @@ public class eggSpaTrigger : MonoBehaviour {
         }
     }
 
-    IEnumerator ShowSoapParticle(GameObject sp)
+    IEnumerator ShowSoapParticle(GameObject soapBubble)
     {
         GameObject.Find("rubbing").GetComponent<AudioSource>().Play();
         if(GameManager.Instance.Soapcount>25)
@@ -124,7 +124,7 @@ public class eggSpaTrigger : MonoBehaviour {
         }
 
         yield return new WaitForSeconds(.3f);
-        iTween.FadeTo(sp, iTween.Hash("a", 1f, "time", 3f, "easetype", "linear"));
+        iTween.FadeTo(soapBubble, iTween.Hash("a", 1f, "time", 3f, "easetype", "linear"));
     }
 
     private void FadeOutDrops(GameObject drops, int end, float alpha)
@@ -135,7 +135,7 @@ public class eggSpaTrigger : MonoBehaviour {
         }
     }
 
-   private IEnumerator ShowShampooParticle(GameObject sh_P)
+   private IEnumerator ShowShampooParticle(GameObject shampooDrop)
     {
         GameObject.Find("shampoosound").GetComponent<AudioSource>().Play();
         if(GameManager.Instance.shampocount>6)
@@ -152,7 +152,7 @@ public class eggSpaTrigger : MonoBehaviour {
             GameManager.Instance.shampocount = 0;
         }
 
-        iTween.FadeTo(sh_P, iTween.Hash("a", 1f, "time", 3f, "easetype", "linear"));
+        iTween.FadeTo(shampooDrop, iTween.Hash("a", 1f, "time", 3f, "easetype", "linear"));
     }
 
     void OnMouseDown()

@@ -26,8 +26,8 @@ public class maskingChicks : MonoBehaviour
         {
             for (float j = start_axis.x; j < end_axis.x; j += 0.2f)
             {
-                GameObject M_ = Instantiate(maskToInstintiate, new Vector3(j, i, 0f), Quaternion.identity);
-                M_.transform.parent = parent.transform;
+                GameObject mask = Instantiate(maskToInstintiate, new Vector3(j, i, 0f), Quaternion.identity);
+                mask.transform.parent = parent.transform;
             }
         }
     }

@@ -32,12 +32,12 @@ public class textrueMouseDown : MonoBehaviour
         GameObject.Find("Lovely").GetComponent<AudioSource>().Play();
         print("Texture Name is : " + this.gameObject.name + " Game Manhger texture : " + GameManager.Instance.textureName[GameManager.Instance.EggNumber]);
     }
-    void ApplyTextrue(int tetr)
+    void ApplyTextrue(int textureNumber)
     {
-        GameObject.Find("egg" + GameManager.Instance.EggNumber + "Texture").GetComponent<SpriteRenderer>().sprite = GameObject.Find("texture (" + tetr + ")").GetComponent<SpriteRenderer>().sprite;
+        GameObject.Find("egg" + GameManager.Instance.EggNumber + "Texture").GetComponent<SpriteRenderer>().sprite = GameObject.Find("texture (" + textureNumber + ")").GetComponent<SpriteRenderer>().sprite;
         iTween.MoveTo(GameObject.Find("ok"), iTween.Hash("x", 1.6, "y", -1.6, "speed", 3f, "easetype", "linear"));
         GameObject.Find("ok").GetComponent<BoxCollider>().enabled = true;
-        print(tetr + " texture is : " + GameManager.Instance.textureName + "");
+        print(textureNumber + " texture is : " + GameManager.Instance.textureName + "");
         // Decorating egg 10 also brings in the next button.
         if (GameManager.Instance.EggNumber == 10)
         {
