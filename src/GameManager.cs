@@ -35,7 +35,7 @@ public class GameManager
 		public bool chainDone;
 		public bool glassdone;
 		public int chicks;
-		public int dotsCoutn;
+		public int dotsCount;
 		public Sprite colorChick_sprite;
 		public int LineMove;
 		public int chickInTokri;

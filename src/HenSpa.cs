@@ -150,7 +150,7 @@ public class HenSpa : MonoBehaviour
 	{
 		iTween.RotateBy (GameObject.Find ("showerButton"), iTween.Hash ("z", -45, "time", 1f, "easetype", "linear"));
 		GameObject.Find ("hand").GetComponent<SpriteRenderer> ().enabled = false;
-		StarshowerParticle ();
+		StartShowerParticle ();
 		StartCoroutine (ShowWaterDrops ());
 
 		if (GameManager.Instance.half == true) {
@@ -174,7 +174,7 @@ public class HenSpa : MonoBehaviour
 		GameObject.Find ("shower_sound").GetComponent<AudioSource> ().Stop ();
 	}
 
-	void StarshowerParticle ()
+	void StartShowerParticle ()
 	{	
 		GameObject.Find ("showerParticle").GetComponent<ParticleSystem> ().Play ();
 		GameObject.Find ("shower_sound").GetComponent<AudioSource> ().Play ();

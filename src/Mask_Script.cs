@@ -11,9 +11,9 @@ public class Mask_Script : MonoBehaviour
 		if (col.gameObject.tag == Tag_String) {
 			col.gameObject.GetComponent<BoxCollider> ().enabled = false;
 			col.gameObject.GetComponent<SpriteMask> ().enabled = true;
-			GameManager.Instance.dotsCoutn++;
+			GameManager.Instance.dotsCount++;
 		}
-		if (GameManager.Instance.dotsCoutn>185) {
+		if (GameManager.Instance.dotsCount>185) {
 			iTween.MoveTo (GameObject.Find ("next"), iTween.Hash ("y", -1f,"easetype",iTween.EaseType.easeOutBounce,"speed",3f));
 		}
 	}

@@ -35,7 +35,7 @@ public class chickenSpray : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("next"), iTween.Hash ("y", -3.8f,"easetype","linear","speed",3f));
 
 		MoveLine ();
-		GameManager.Instance.dotsCoutn = 0;
+		GameManager.Instance.dotsCount = 0;
 		GameObject.Find ("spray").GetComponent<BoxCollider> ().enabled = false;
 	}
 
